@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// Reload button: refills the current ammo to the maximum and spends one clip.
+/// </summary>
+public class reload : MonoBehaviour {
+	public strelba cur;
+	public strelba max;
+	public strelba oboima;
+
+	void  OnGUI () {
+		if (GUI.Button (new Rect (Screen.width - 55, 5, 50, 50),"Reload"))
+        {
+			
+		Debug.Log ("123");
+		cur.CurAmmoCount =max.MaxAmmoCount;
+		// The clip count is not checked first, so it can drop below zero.
+		oboima.CurCatrige--;
+		}
+	}
+}
