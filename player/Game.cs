@@ -1,0 +1,103 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    /// <summary>Plays the engine's part: registers the scenes, loads scene 0 and turns each typed
+    /// command into input and frames.</summary>
+    public class Game
+    {
+        public bool Ended { get; private set; }
+
+        public Game(bool mobile)
+        {
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            Application.isMobilePlatform = mobile;
+            Input.Reset();
+            Engine.QuitRequested = false;
+            Engine.RegisterScene(0, Scene0.Build);
+            Engine.RegisterScene(1, Scene1.Build);
+            Engine.LoadLevel(0);
+        }
+
+        static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        public void Run(string line)
+        {
+            string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (w.Length == 0) return;
+            string rest = line.Trim().Substring(w[0].Length).Trim();
+            switch (w[0])
+            {
+                case "click":
+                    var go = GameObject.Find(rest);
+                    var button = go == null ? null : go.GetComponent<Button>();
+                    if (button == null) Console.WriteLine("no button " + rest);
+                    else if (button.interactable && button.enabled)
+                        try { button.onClick.Invoke(); } catch (Exception e) { Debug.LogError(e); }
+                    Engine.Step();
+                    break;
+                case "slide":
+                    var slider = GameObject.Find(w[1]).GetComponent<Slider>();
+                    slider.value = Number(w[2]);
+                    slider.onValueChanged.Invoke(slider.value);
+                    Engine.Step();
+                    break;
+                case "axis": Input.SetAxis(w[1], Number(w[2])); Engine.Step(); break;
+                case "press": Input.ReleaseButton(w[1]); Engine.Step(); break;
+                case "mouse":
+                    Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0);
+                    if (w.Length > 3 && w[3] == "down") Input.PressMouse();
+                    Engine.Step();
+                    break;
+                case "touch": Input.SetTouch(int.Parse(w[1]), new Vector2(Number(w[2]), Number(w[3]))); Engine.Step(); break;
+                case "lift": Input.LiftTouch(int.Parse(w[1])); Engine.Step(); break;
+                case "move": Move(w); Engine.Step(); break;
+                case "wait": for (int i = (int)Math.Round(Number(w[1]) / 0.02); i > 0 && !Engine.QuitRequested; i--) Engine.Step(); break;
+                case "show": Show(rest); break;
+                case "gui": foreach (var d in GUI.Drawn) Console.WriteLine(d); break;
+                case "quit": Ended = true; break;
+                default: Console.WriteLine("unknown command " + w[0]); break;
+            }
+            if (Engine.QuitRequested) Ended = true;
+        }
+
+        static void Move(string[] w)
+        {
+            var go = Engine.FindAny(w[1]);
+            if (go == null) { Console.WriteLine("no object " + w[1]); return; }
+            go.transform.position = w.Length >= 5 ? new Vector3(Number(w[2]), Number(w[3]), Number(w[4]))
+                : Engine.FindAny(string.Join(" ", w.Skip(2))).transform.position;
+        }
+
+        static void Show(string name)
+        {
+            var go = GameObject.Find(name) ?? Engine.FindAny(name);
+            if (go == null) { Console.WriteLine("no object " + name); return; }
+            Console.WriteLine(go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position);
+            foreach (var c in go.Components)
+            {
+                if (c is Transform) continue;
+                var parts = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+                    .Select(f => f.Name + "=" + Format(f.GetValue(c)))
+                    .Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                        .Where(p => p.GetIndexParameters().Length == 0)
+                        .Select(p => p.Name + "=" + Format(p.GetValue(c))));
+                Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", parts));
+            }
+        }
+
+        static string Format(object v)
+        {
+            if (v is UnityEngine.Object o) return o ? o.name : "null";
+            if (v is IDictionary d) return "{" + string.Join(" ", d.Keys.Cast<object>().Select(k => k + "=" + d[k])) + "}";
+            if (v is float f) return f.ToString("0.##", CultureInfo.InvariantCulture);
+            return v == null ? "null" : v is string s ? "\"" + s + "\"" : v.ToString();
+        }
+    }
+}

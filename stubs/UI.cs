@@ -1,0 +1,43 @@
+// Stand-in for Unity's UI (UnityEngine.UI: Text, Button, Outline, Slider) and its events.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> calls = new List<UnityAction>();
+        public void AddListener(UnityAction call) { calls.Add(call); }
+        public void Invoke() { foreach (var c in calls.ToArray()) c(); }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
+        public void AddListener(UnityAction<T0> call) { calls.Add(call); }
+        public void Invoke(T0 arg) { foreach (var c in calls.ToArray()) c(arg); }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.Events;
+
+    public class Text : Behaviour { public string text = ""; }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+        public UnityEvent onClick = new UnityEvent();
+    }
+
+    public class Outline : Behaviour { }
+
+    public class Slider : Behaviour
+    {
+        public float value;
+        public UnityEvent<float> onValueChanged = new UnityEvent<float>();
+    }
+}
