@@ -13,6 +13,7 @@ namespace Player
     public class Game
     {
         public bool Ended { get; private set; }
+        int loads;
 
         public Game(bool mobile)
         {
@@ -23,6 +24,7 @@ namespace Player
             Engine.RegisterScene(0, Scene0.Build);
             Engine.RegisterScene(1, Scene1.Build);
             Engine.LoadLevel(0);
+            Run("");
         }
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -30,9 +32,8 @@ namespace Player
         public void Run(string line)
         {
             string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (w.Length == 0) return;
-            string rest = line.Trim().Substring(w[0].Length).Trim();
-            switch (w[0])
+            string rest = w.Length == 0 ? "" : line.Trim().Substring(w[0].Length).Trim();
+            switch (w.Length == 0 ? "" : w[0])
             {
                 case "click":
                     var go = GameObject.Find(rest);
@@ -62,8 +63,11 @@ namespace Player
                 case "show": Show(rest); break;
                 case "gui": foreach (var d in GUI.Drawn) Console.WriteLine(d); break;
                 case "quit": Ended = true; break;
+                case "": break;
                 default: Console.WriteLine("unknown command " + w[0]); break;
             }
+            // A new scene gets its first frame (Start) before the next command, as a tap can't come sooner.
+            while (loads != Engine.Loads && !Engine.QuitRequested) { loads = Engine.Loads; Engine.Step(); }
             if (Engine.QuitRequested) Ended = true;
         }
 
@@ -84,6 +88,7 @@ namespace Player
             {
                 if (c is Transform) continue;
                 var parts = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
+                    .Where(f => f.FieldType.Namespace != "UnityEngine.Events")
                     .Select(f => f.Name + "=" + Format(f.GetValue(c)))
                     .Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
                         .Where(p => p.GetIndexParameters().Length == 0)

@@ -30,7 +30,7 @@ public class PlayerStats : MonoBehaviour {
 
         if (regen == true)
         {
-            // Inst runs once, so regen adds only one point of health after 5 seconds.
+            // Inst restarts itself, so regen adds one point of health every 5 seconds.
             StartCoroutine(Inst());
         }
 
@@ -39,7 +39,7 @@ public class PlayerStats : MonoBehaviour {
     {
         yield return new WaitForSeconds(5);
         CurHealth++;
-        
+        Repeat();
     }
     void Repeat()
     {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Meant to show a headshot marker briefly, but hides its own object on the first active frame.
+/// Shows a headshot marker for Timer seconds, then hides its own object.
 /// </summary>
 public class headshottimer : MonoBehaviour {
     public float Timer;
@@ -22,8 +22,7 @@ public class headshottimer : MonoBehaviour {
                 TimerDown -= Time.deltaTime;
 
             if (TimerDown < 0) { TimerDown = 0; }
-            // Runs every active frame without waiting for the timer to reach 0.
-            gameObject.SetActive(false); TimerDown = Timer;
+            if (TimerDown == 0) { gameObject.SetActive(false); TimerDown = Timer; }
            
         }
         

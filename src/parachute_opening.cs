@@ -16,10 +16,7 @@ public class parachute_opening : MonoBehaviour {
     public GameObject players;
     public bool isOne = false;
 
-	/// <summary>
-	/// Stat is not a Unity message, so this speed setup runs only if something calls it.
-	/// </summary>
-	void Stat()
+	void Start()
     {
 		parachute.GetComponent<Animation>()[parachute_close.name].speed = a_parachute_close;   
 	}
