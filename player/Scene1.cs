@@ -89,6 +89,8 @@ namespace Player
             kostum.minerr = Named<Material>("miner"); kostum.shturm = Named<Material>("stormtrooper");
             kostum.shlem = Obj("Helmet", body, false);
             kostum.shlem.AddComponent<Renderer>();
+            mainCamera.AddComponent<GameCamera>().target = player.transform;
+            sniperCamera.AddComponent<GameCamera>().target = player.transform;
             var buildSpawn = Obj("BuildSpawn", player).At(0, 0, 2).transform;
             Obj("respawn", player).At(0, 0, 1);
 

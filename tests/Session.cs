@@ -31,8 +31,30 @@ namespace Tests
 
         public bool Ended { get { return game.Ended; } }
 
-        public static GameObject Obj(string name) { return Engine.FindAny(name); }
+        /// <summary>From the main menu into play: the class, the control scheme, the intro.</summary>
+        public static Session Play(string klass = "Medic", string scheme = "onedj", string lang = "en_US.UTF-8", bool mobile = false)
+        {
+            var s = new Session(lang, mobile);
+            s.Run("click Play", "click " + klass, "click Play", "click " + scheme, "wait 2.2");
+            return s;
+        }
 
-        public static T Get<T>(string name) where T : class { return Engine.FindAny(name).GetComponent<T>(); }
+        /// <summary>Play, armed with the pistol from the house.</summary>
+        public static Session Armed(string klass = "Medic", string scheme = "onedj", bool mobile = false)
+        {
+            var s = Play(klass, scheme, mobile: mobile);
+            s.Run("move Player PistolPickup", "move Player 0 1 0");
+            return s;
+        }
+
+        /// <summary>Drops the level's parachute drop and lets it land.</summary>
+        public void Land(string drop) { Obj(drop).SetActive(true); Run("wait 2"); }
+
+        public static string Text(string name) { return Get<UnityEngine.UI.Text>(name).text; }
+
+        /// <summary>The active object of that name, else any.</summary>
+        public static GameObject Obj(string name) { return GameObject.Find(name) ?? Engine.FindAny(name); }
+
+        public static T Get<T>(string name) where T : class { return Obj(name).GetComponent<T>(); }
     }
 }
