@@ -32,7 +32,7 @@ namespace Tests
         public bool Ended { get { return game.Ended; } }
 
         /// <summary>From the main menu into play: the class, the control scheme, the intro.</summary>
-        public static Session Play(string klass = "Medic", string scheme = "onedj", string lang = "en_US.UTF-8", bool mobile = false)
+        public static Session Play(string klass = "Shturmovik", string scheme = "onedj", string lang = "en_US.UTF-8", bool mobile = false)
         {
             var s = new Session(lang, mobile);
             s.Run("click Play", "click " + klass, "click Play", "click " + scheme, "wait 2.2");
@@ -40,7 +40,7 @@ namespace Tests
         }
 
         /// <summary>Play, armed with the pistol from the house.</summary>
-        public static Session Armed(string klass = "Medic", string scheme = "onedj", bool mobile = false)
+        public static Session Armed(string klass = "Shturmovik", string scheme = "onedj", bool mobile = false)
         {
             var s = Play(klass, scheme, mobile: mobile);
             s.Run("move Player PistolPickup", "move Player 0 1 0");
@@ -49,6 +49,28 @@ namespace Tests
 
         /// <summary>Drops the level's parachute drop and lets it land.</summary>
         public void Land(string drop) { Obj(drop).SetActive(true); Run("wait 2"); }
+
+        /// <summary>One frame of contact between an object of that tag and the target.</summary>
+        public void Hit(string tag, GameObject target)
+        {
+            var hit = new GameObject("hit") { tag = tag };
+            hit.transform.position = target.transform.position;
+            hit.AddComponent<BoxCollider>().isTrigger = true;
+            Run("wait 0.02");
+            UnityEngine.Object.Destroy(hit);
+            Run("wait 0.02");
+        }
+
+        /// <summary>Sets the wave: level n is being fought, the levels before it passed.</summary>
+        public void Level(int n, int target)
+        {
+            var level = Get<lvl>("lvl");
+            level.lvll = n; level.flag = n - 1; level.exp = 0;
+            typeof(lvl).GetField("lvlup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(level, target);
+            Run("wait 0.02");
+        }
+
+        public static GameObject Zombie() { return GameObject.Find("zombie(Clone)"); }
 
         public static string Text(string name) { return Get<UnityEngine.UI.Text>(name).text; }
 
