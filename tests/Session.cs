@@ -12,12 +12,15 @@ namespace Tests
     class Session
     {
         readonly StringWriter output = new StringWriter();
+        /// <summary>What the game logged (Debug.Log and errors) since it started.</summary>
+        public readonly StringWriter Log = new StringWriter();
         readonly Game game;
 
         public Session(string lang = "en_US.UTF-8", bool mobile = false)
         {
             Environment.SetEnvironmentVariable("LANG", lang);
             Console.SetOut(output);
+            Console.SetError(Log);
             game = new Game(mobile);
         }
 
@@ -30,6 +33,8 @@ namespace Tests
         }
 
         public bool Ended { get { return game.Ended; } }
+
+        public string Output { get { return output.ToString(); } }
 
         /// <summary>From the main menu into play: the class, the control scheme, the intro.</summary>
         public static Session Play(string klass = "Shturmovik", string scheme = "onedj", string lang = "en_US.UTF-8", bool mobile = false)
