@@ -136,7 +136,7 @@ namespace Player
             pistolGo.AddComponent<AudioSource>();
             var pistol = pistolGo.AddComponent<pistols>();
             pistol.bullet = Bullet("ShellPistol"); pistol.spawn1 = Spawn(pistolGo, "spawn", 0, 1); pistol.Muzzlelash = Flash(pistolGo);
-            pistol.CurAmmoCount = 12; pistol.MaxAmmoCount = 12; pistol.CurCatrige = 3; pistol.MaxCatrige = 3;
+            pistol.CurAmmoCount = 12; pistol.MaxAmmoCount = 12; pistol.CurCatrige = 6; pistol.MaxCatrige = 6;
             pistol.Fire = fire; pistol.Reload = reloadClip; pistol.textt = ammo1; pistol.textt2 = name1; pistol.textt4 = ammo2; pistol.textt5 = name2;
             pistol.atac = joystick2;
 
@@ -523,7 +523,7 @@ namespace Player
             z.AddComponent<NavMeshAgent>().speed = 2;
             Anim(z);
             var ai = z.AddComponent<AIl>();
-            ai.target = player.transform; ai.maxDistance = 1.5f; ai.ps = stats; ai.MaxHp = 100; ai.CurHp = 100;
+            ai.target = player.transform; ai.maxDistance = 1.5f; ai.ps = stats; ai.MaxHp = 45; ai.CurHp = 45;
             ai.a_Walk = Named<AnimationClip>("walk"); ai.animsHead = Named<AnimationClip>("head");
             ai.a_Attack = Named<AnimationClip>("attack"); ai.anims = Named<AnimationClip>("death");
             ai.bloods = Obj("blood", z); ai.bloods.AddComponent<ParticleEmitter>();

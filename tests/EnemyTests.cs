@@ -32,15 +32,15 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("ShellM4", 80, 80)]
-        [InlineData("ShellShotgun", 85, 85)]
-        [InlineData("ShellTurel1", 95, 95)]
-        [InlineData("ShellTurel2", 80, 80)]
-        [InlineData("ShellPistol", 85, 70)]
-        [InlineData("ShellSniper", 70, 40)]
+        [InlineData("ShellM4", 25, 25)]
+        [InlineData("ShellShotgun", 30, 30)]
+        [InlineData("ShellTurel1", 40, 40)]
+        [InlineData("ShellTurel2", 25, 25)]
+        [InlineData("ShellPistol", 30, 15)]
+        [InlineData("ShellSniper", 15, 0)]
         [InlineData("Bymba", 0, 0)]
         [InlineData("killall", 0, 0)]
-        [InlineData("Untagged", 100, 100)]
+        [InlineData("Untagged", 45, 45)]
         public void ZombiesLoseHealthByTheBulletsTag(string tag, float body, float head)
         {
             var s = Play();
@@ -59,7 +59,7 @@ namespace Tests
             var zombie = Zombie();
             for (int i = 0; i < 20 && !Obj("Headshot").activeSelf; i++)
             {
-                zombie.GetComponent<AIl>().CurHp = 100;
+                zombie.GetComponent<AIl>().CurHp = 45;
                 s.Hit("ShellSniper", zombie);
             }
             Assert.True(Obj("Headshot").activeSelf);
@@ -277,7 +277,7 @@ namespace Tests
             s.Run("move Player lvl3drop", "move Player 0 1 0", "click Sniper", "wait 1.1");
             var sniper = Get<snipers>("sniper");
             Assert.Equal(1.2f, sniper.BurstRate);
-            for (int i = 0; i < 3; i++) { Zombie().GetComponent<AIl>().CurHp = 100; s.Hit("ShellSniper", Zombie()); }
+            for (int i = 0; i < 3; i++) { Zombie().GetComponent<AIl>().CurHp = 45; s.Hit("ShellSniper", Zombie()); }
             s.Run("wait 0.02");
             Assert.True(sniper.Agr && Obj("RapidIcon").activeSelf);
             Assert.Equal(0.4f, sniper.BurstRate);

@@ -155,28 +155,28 @@ namespace Tests
             var s = Armed(scheme: "twodj");
             s.Run("touch 7 1080 250", "touch 7 980 250", "wait 1");
             Assert.Equal(270f, Yaw(), 1);
-            Assert.Equal("10/3", Text("AmmoText2"));
+            Assert.Equal("10/6", Text("AmmoText2"));
         }
 
         [Fact]
         public void PistolFiresAtItsRateAndReloads()
         {
             var s = Armed();
-            Assert.Equal("12/3", Text("AmmoText"));
+            Assert.Equal("12/6", Text("AmmoText"));
             Assert.Equal("pistol", Text("WeaponText"));
             s.Run("mouse 640 500", "axis Shoot 1", "wait 1");
-            Assert.Equal("10/3", Text("AmmoText"));
+            Assert.Equal("10/6", Text("AmmoText"));
             Assert.True(GameObject.FindGameObjectsWithTag("ShellPistol").Length > 0);
             s.Run("wait 4.8");
-            Assert.Equal("12/2", Text("AmmoText"));
+            Assert.Equal("12/5", Text("AmmoText"));
             s.Run("wait 1");
-            Assert.Equal("12/2", Text("AmmoText"));
+            Assert.Equal("12/5", Text("AmmoText"));
             s.Run("wait 0.4");
-            Assert.Equal("11/2", Text("AmmoText"));
+            Assert.Equal("11/5", Text("AmmoText"));
             s.Run("axis Shoot 0", "wait 2.5");
             Assert.Empty(GameObject.FindGameObjectsWithTag("ShellPistol"));
             s.Run("click Reload", "wait 0.02");
-            Assert.Equal("12/1", Text("AmmoText"));
+            Assert.Equal("12/4", Text("AmmoText"));
         }
 
         [Fact]
@@ -193,9 +193,9 @@ namespace Tests
         {
             var s = Armed();
             s.Run("mouse 1200 150", "axis Shoot 1", "wait 1");
-            Assert.Equal("12/3", Text("AmmoText"));
+            Assert.Equal("12/6", Text("AmmoText"));
             s.Run("mouse 1000 50", "wait 1");
-            Assert.Equal("12/3", Text("AmmoText"));
+            Assert.Equal("12/6", Text("AmmoText"));
         }
 
         [Fact]
@@ -249,7 +249,7 @@ namespace Tests
         {
             var s = Armed();
             s.Run("move Player AmmoBox", "move Player 0 1 0", "wait 0.02");
-            Assert.Equal("12/4", Text("AmmoText"));
+            Assert.Equal("12/7", Text("AmmoText"));
             Assert.False(Obj("AmmoBox").activeSelf);
             Assert.Equal("picked up cartridges", Text("MessageText"));
             s.Run("wait 3.1");
