@@ -243,9 +243,9 @@ namespace Player
             mineUI.mineq = Lbl("MineMessage", hud, false);
             var metalCount = Lbl("MetalCount", hud).AddComponent<buildmetall>();
             var metalMessage = Lbl("MetalMessage", hud, false);
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 6; i++)
             {
-                var metal = Obj("Metal" + (i + 1), playq).At(i < 2 ? 15 : -15, 1, i % 2 == 0 ? -5 : -8).Box(1, 1, 1, true).AddComponent<takemetall>();
+                var metal = Obj("Metal" + (i + 1), playq).At(i < 3 ? 15 : -15, 1, -5 - 3 * (i % 3)).Box(1, 1, 1, true).AddComponent<takemetall>();
                 metal.q1 = metalCount; metal.UItakemetall = metalMessage; metal.Timer = 2f; metal.renders = Obj("model", metal.gameObject);
             }
             var airdrop = Obj("AirdropZone", playq).At(0, 1, -15).Box(2, 2, 2, true).AddComponent<airdrop>();
