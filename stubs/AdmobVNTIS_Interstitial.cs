@@ -4,11 +4,8 @@ using UnityEngine;
 
 public class AdmobVNTIS_Interstitial : MonoBehaviour
 {
-    public int shown;
-
     public void showInterstitialImmediately()
     {
-        shown++;
         Console.WriteLine("interstitial: an ad would show here");
     }
 }

@@ -65,7 +65,6 @@ namespace UnityEngine
     {
         public Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out var v) && v; }
     }
 
     public class AudioClip : Object { }
@@ -73,8 +72,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip lastPlayed;
-        public int played;
-        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; played++; }
+        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
     }
 
     public static class AudioListener { public static float volume = 1f; }

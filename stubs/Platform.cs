@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public static float deltaTime;
         public static float timeScale = 1f;
-        public static float time { get { return (float)Engine.time; } }
     }
 
     public static class Screen

@@ -34,7 +34,7 @@ namespace Tests
             s.Run("move Player HeliDoor", "wait 0.02");
             Assert.True(Obj("HeliCamera").activeSelf && !Obj("MainCamera").activeSelf && !Obj("Player").activeSelf && !Obj("HUD").activeSelf);
             Assert.Equal("helicopter", Get<AudioSource>("Music").lastPlayed.name);
-            Assert.True(Get<Animator>("gyrocopter").GetBool("one"));
+            Assert.True(Get<Animator>("gyrocopter").bools["one"]);
             s.Run("wait 4.3");
             Assert.Equal(0f, Get<Light>("Sun").intensity);
             Assert.True(Obj("EndCanvas").activeSelf && !Obj("Music").activeSelf);

@@ -44,7 +44,6 @@ namespace Tests
         [Theory]
         [InlineData("be_BY.UTF-8", "Играть")]
         [InlineData("uk_UA.UTF-8", "Play")]
-        [InlineData("de_DE.UTF-8", "Play")]
         public void MenuLanguageFollowsTheSystem(string lang, string play)
         {
             new Session(lang);

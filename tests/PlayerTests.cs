@@ -120,10 +120,10 @@ namespace Tests
             var player = Obj("Player").transform.position;
             Assert.InRange(player.x, 3.9f, 4.2f);
             Assert.Equal(1f, player.y);
-            Assert.True(Get<Animator>("Player").GetBool("run"));
+            Assert.True(Get<Animator>("Player").bools["run"]);
             Assert.True(Obj("MainCamera").transform.position.x > 2);
             s.Run("lift 1", "wait 0.02");
-            Assert.False(Get<Animator>("Player").GetBool("run"));
+            Assert.False(Get<Animator>("Player").bools["run"]);
         }
 
         static float Yaw() { return Obj("Player").transform.rotation.eulerAngles.y; }
@@ -228,7 +228,7 @@ namespace Tests
         {
             var s = Play();
             s.Run("move Player 5 1 0");
-            Assert.False(Get<Animator>("Door").GetBool("open"));
+            Assert.DoesNotContain("open", Get<Animator>("Door").bools.Keys);
             s.Land("lvl1drop");
             s.Land("lvl3drop");
             s.Run("move Player PistolPickup", "move Player lvl1drop", "move Player lvl3drop", "move Player 0 1 0");
@@ -240,7 +240,7 @@ namespace Tests
             Assert.True(Obj("sniper").activeSelf && Obj("SniperCamera").activeSelf && !Obj("MainCamera").activeSelf);
             s.Run("click Pistol", "move Player Door");
             Assert.True(Obj("MainCamera").activeSelf);
-            Assert.True(Get<Animator>("Door").GetBool("open"));
+            Assert.True(Get<Animator>("Door").bools["open"]);
             Assert.False(Obj("DoorCollider").activeSelf);
         }
 
@@ -293,7 +293,7 @@ namespace Tests
             Assert.Equal(130, stats.CurHealth);
             stats.CurHealth = 0;
             s.Run("wait 0.1");
-            Assert.True(Get<Animator>("Player").GetBool("death"));
+            Assert.True(Get<Animator>("Player").bools["death"]);
             Assert.False(Obj("Weapons").activeSelf || Obj("HUD").activeSelf);
             Assert.False(Obj("GameOver").activeSelf);
             s.Run("wait 2");
