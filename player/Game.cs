@@ -33,6 +33,18 @@ namespace Player
         {
             string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             string rest = w.Length == 0 ? "" : line.Trim().Substring(w[0].Length).Trim();
+            try { Command(w, rest); }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException)
+            {
+                Console.WriteLine("cannot: " + line.Trim());
+            }
+            // A new scene gets its first frame (Start) before the next command, as a tap can't come sooner.
+            while (loads != Engine.Loads && !Engine.QuitRequested) { loads = Engine.Loads; Engine.Step(); }
+            if (Engine.QuitRequested) Ended = true;
+        }
+
+        void Command(string[] w, string rest)
+        {
             switch (w.Length == 0 ? "" : w[0])
             {
                 case "click":
@@ -66,9 +78,6 @@ namespace Player
                 case "": break;
                 default: Console.WriteLine("unknown command " + w[0]); break;
             }
-            // A new scene gets its first frame (Start) before the next command, as a tap can't come sooner.
-            while (loads != Engine.Loads && !Engine.QuitRequested) { loads = Engine.Loads; Engine.Step(); }
-            if (Engine.QuitRequested) Ended = true;
         }
 
         static void Move(string[] w)
