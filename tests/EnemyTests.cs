@@ -70,6 +70,21 @@ namespace Tests
         }
 
         [Fact]
+        public void BossMinionsTakeRifleShellsAndCountOnlyThroughZombiestats()
+        {
+            var s = Play();
+            s.Level(5, 100);
+            s.Run("wait 10.1");
+            var minion = GameObject.Find("zombie2(Clone)");
+            s.Hit("Shell", minion);
+            Assert.Equal(70, minion.GetComponent<zombiestats>().CurHp);
+            Assert.Equal(45, minion.GetComponent<AIl>().CurHp);
+            minion.GetComponent<AIl>().CurHp = 0;
+            s.Run("wait 2.1");
+            Assert.Equal(0, Get<lvl>("lvl").exp);
+        }
+
+        [Fact]
         public void ATrapNetsAZombieForFiveSecondsThenGoes()
         {
             var s = Play();

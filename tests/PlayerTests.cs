@@ -210,6 +210,19 @@ namespace Tests
         }
 
         [Fact]
+        public void M4FiresTenRoundsASecondAndTheCrossbowOnAClick()
+        {
+            var s = Armed();
+            s.Land("lvl1drop");
+            s.Run("move Player lvl1drop", "move Player 0 1 0", "click M4", "mouse 640 500", "axis Shoot 1", "wait 0.5", "axis Shoot 0");
+            Assert.Equal("39/3", Text("AmmoText"));
+            Assert.Equal("mp5a4", Text("WeaponText"));
+            int bolts = GameObject.FindGameObjectsWithTag("Shell").Length;
+            s.Run("mouse 640 500 down");
+            Assert.Equal(bolts + 1, GameObject.FindGameObjectsWithTag("Shell").Length);
+        }
+
+        [Fact]
         public void RifleReloadsFromTheReloadInputAndItsGuiButton()
         {
             var s = Armed();
@@ -299,6 +312,7 @@ namespace Tests
             s.Run("wait 2");
             Assert.True(Get<Blur>("MainCamera").enabled);
             Assert.True(Obj("GameOver").activeSelf);
+            Assert.Equal("Вы отразили 1 волн", Text("WavesText"));
         }
     }
 }
