@@ -119,7 +119,7 @@ namespace UnityEngine
                     a.gameObject.SendMessage("OnTriggerExit", b, SendMessageOptions.DontRequireReceiver);
                     b.gameObject.SendMessage("OnTriggerExit", a, SendMessageOptions.DontRequireReceiver);
                 }
-                else { Rest(a, false); Rest(b, false); }
+                else { Wake(a); Wake(b); }
             }
             touching = now;
         }
@@ -133,6 +133,6 @@ namespace UnityEngine
             return true;
         }
 
-        static void Rest(Collider c, bool value) { var rb = c.GetComponent<Rigidbody>(); if (rb != null) rb.resting = value; }
+        static void Wake(Collider c) { var rb = c.GetComponent<Rigidbody>(); if (rb != null) rb.resting = false; }
     }
 }
