@@ -23,10 +23,10 @@ public abstract class CNAbstractController : MonoBehaviour
 	{
 		get
 		{
-			for (Transform t = transform; t != null; t = t.parent)
-				if (t.GetComponent<Camera>() != null)
-					return t.GetComponent<Camera>();
-			return null;
+			Camera camera = null;
+			for (Transform t = transform; t != null && camera == null; t = t.parent)
+				camera = t.GetComponent<Camera>();
+			return camera;
 		}
 	}
 
