@@ -33,7 +33,7 @@ namespace Player
         {
             string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             string rest = w.Length == 0 ? "" : line.Trim().Substring(w[0].Length).Trim();
-            try { Command(w, rest); }
+            try { for (int frames = Command(w, rest); frames > 0 && !Engine.QuitRequested; frames--) Engine.Step(); }
             catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException)
             {
                 Console.WriteLine("cannot: " + line.Trim());
@@ -43,7 +43,8 @@ namespace Player
             if (Engine.QuitRequested) Ended = true;
         }
 
-        void Command(string[] w, string rest)
+        /// <summary>Carries out the command; returns how many frames then run.</summary>
+        int Command(string[] w, string rest)
         {
             switch (w.Length == 0 ? "" : w[0])
             {
@@ -53,30 +54,27 @@ namespace Player
                     if (button == null) Console.WriteLine("no button " + rest);
                     else if (button.interactable && button.enabled)
                         try { button.onClick.Invoke(); } catch (Exception e) { Debug.LogError(e); }
-                    Engine.Step();
-                    break;
+                    return 1;
                 case "slide":
                     var slider = GameObject.Find(w[1]).GetComponent<Slider>();
                     slider.value = Number(w[2]);
                     slider.onValueChanged.Invoke(slider.value);
-                    Engine.Step();
-                    break;
-                case "axis": Input.SetAxis(w[1], Number(w[2])); Engine.Step(); break;
-                case "press": Input.ReleaseButton(w[1]); Engine.Step(); break;
+                    return 1;
+                case "axis": Input.SetAxis(w[1], Number(w[2])); return 1;
+                case "press": Input.ReleaseButton(w[1]); return 1;
                 case "mouse":
                     Input.mousePosition = new Vector3(Number(w[1]), Number(w[2]), 0);
                     if (w.Length > 3 && w[3] == "down") Input.PressMouse();
-                    Engine.Step();
-                    break;
-                case "touch": Input.SetTouch(int.Parse(w[1]), new Vector2(Number(w[2]), Number(w[3]))); Engine.Step(); break;
-                case "lift": Input.LiftTouch(int.Parse(w[1])); Engine.Step(); break;
-                case "move": Move(w); Engine.Step(); break;
-                case "wait": for (int i = (int)Math.Round(Number(w[1]) / 0.02); i > 0 && !Engine.QuitRequested; i--) Engine.Step(); break;
-                case "show": Show(rest); break;
-                case "gui": foreach (var d in GUI.Drawn) Console.WriteLine(d); break;
-                case "quit": Ended = true; break;
-                case "": break;
-                default: Console.WriteLine("unknown command " + w[0]); break;
+                    return 1;
+                case "touch": Input.SetTouch(int.Parse(w[1]), new Vector2(Number(w[2]), Number(w[3]))); return 1;
+                case "lift": Input.LiftTouch(int.Parse(w[1])); return 1;
+                case "move": Move(w); return 1;
+                case "wait": return (int)Math.Round(Number(w[1]) / 0.02);
+                case "show": Show(rest); return 0;
+                case "gui": foreach (var d in GUI.Drawn) Console.WriteLine(d); return 0;
+                case "quit": Ended = true; return 0;
+                case "": return 0;
+                default: Console.WriteLine("unknown command " + w[0]); return 0;
             }
         }
 
