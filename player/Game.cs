@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -19,6 +20,7 @@ namespace Player
         {
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             Application.isMobilePlatform = mobile;
+            Time.timeScale = 1f;
             Input.Reset();
             Engine.QuitRequested = false;
             Engine.RegisterScene(0, Scene0.Build);
@@ -90,18 +92,25 @@ namespace Player
         {
             var go = GameObject.Find(name) ?? Engine.FindAny(name);
             if (go == null) { Console.WriteLine("no object " + name); return; }
-            Console.WriteLine(go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position);
+            Console.WriteLine(go.name + (go.activeInHierarchy ? " active" : " inactive") + " at " + go.transform.position
+                + " facing " + go.transform.forward);
             foreach (var c in go.Components)
             {
                 if (c is Transform) continue;
                 var parts = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance)
                     .Where(f => f.FieldType.Namespace != "UnityEngine.Events")
                     .Select(f => f.Name + "=" + Format(f.GetValue(c)))
-                    .Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                    .Concat(OwnTypes(c.GetType()).SelectMany(t => t.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                         .Where(p => p.GetIndexParameters().Length == 0)
                         .Select(p => p.Name + "=" + Format(p.GetValue(c))));
                 Console.WriteLine("  " + c.GetType().Name + ": " + string.Join(", ", parts));
             }
+        }
+
+        /// <summary>The type and the bases it inherits from the project, short of the engine's.</summary>
+        static IEnumerable<Type> OwnTypes(Type type)
+        {
+            for (var t = type; t.Assembly != typeof(Component).Assembly || t == type; t = t.BaseType) yield return t;
         }
 
         static string Format(object v)

@@ -204,7 +204,7 @@ namespace Player
             var lokat = Obj("Lokat", playq, false);
             Obj("AimControl", playq).AddComponent<strelbaposition>().Lokat = lokat;
 
-            // The house at the start, the pistol in it and its door.
+            // The house at the start, its walls, the pistol in it and its door.
             var houseGo = Obj("House", playq).At(0, 1, 0).Box(12, 4, 12, true);
             var house = houseGo.AddComponent<houseNachalo>();
             house.lightact = Obj("OutdoorLight", playq); house.lightHouse = Obj("HouseLight", playq, false);
@@ -214,7 +214,9 @@ namespace Player
             var door = doorGo.AddComponent<opendorka>();
             door.anim = doorGo.AddComponent<Animator>();
             door.collis = Obj("DoorCollider", playq).At(6.5f, 1, 0).Box(1, 3, 4);
-            door.cube11 = Obj("DoorCube", playq, false);
+            door.cube11 = Obj("DoorCube", playq, false).At(5.5f, 1, 0).Box(1, 3, 4);
+            foreach (var (x, z, sx, sz) in new[] { (0f, 6.5f, 14f, 1f), (0f, -6.5f, 14f, 1f), (-6.5f, 0f, 1f, 12f), (6.5f, 4.5f, 1f, 5f), (6.5f, -4.5f, 1f, 5f) })
+                Obj("HouseWall", playq).At(x, 1, z).Box(sx, 4, sz);
             var give = Obj("PistolPickup", playq).At(3, 1, 3).Box(1, 2, 1, true).AddComponent<givepistol>();
             give.weaponss = weapons; give.canvvas = ammoPanel1; give.canvvas2 = ammoPanel2; give.reloadCanvas = reloadCanvas;
             give.reloadCanvas2 = reloadCanvas2; give.reloadCanvas3 = reloadCanvas3; give.weaponnn = door; give.stelk = lokat;
@@ -243,9 +245,9 @@ namespace Player
             mineUI.mineq = Lbl("MineMessage", hud, false);
             var metalCount = Lbl("MetalCount", hud).AddComponent<buildmetall>();
             var metalMessage = Lbl("MetalMessage", hud, false);
-            for (int i = 0; i < 6; i++)
+            for (int i = 0; i < 11; i++)
             {
-                var metal = Obj("Metal" + (i + 1), playq).At(i < 3 ? 15 : -15, 1, -5 - 3 * (i % 3)).Box(1, 1, 1, true).AddComponent<takemetall>();
+                var metal = Obj("Metal" + (i + 1), playq).At(i < 6 ? 15 : -18, 1, -5 - 3 * (i % 6)).Box(1, 1, 1, true).AddComponent<takemetall>();
                 metal.q1 = metalCount; metal.UItakemetall = metalMessage; metal.Timer = 2f; metal.renders = Obj("model", metal.gameObject);
             }
             var airdrop = Obj("AirdropZone", playq).At(0, 1, -15).Box(2, 2, 2, true).AddComponent<airdrop>();
@@ -336,7 +338,7 @@ namespace Player
                 var opening = drop.AddComponent<parachute_opening>();
                 opening.parachute = parachute; opening.parachute_close = Named<AnimationClip>("parachute_close");
                 opening.camera1 = dropCamera; opening.camera2 = mainCamera; opening.players = player; opening.isOne = i == 0;
-                var pickup = Obj("pickup", drop).At(0, 0.6f, 0).Box(1, 1, 1, true);
+                var pickup = Obj("pickup", drop).At(0, 0.6f, 0).Box(2, 1, 2, true);
                 if (i == 0) { var p = pickup.AddComponent<podborm>(); p.m4 = selector; p.pod = message; p.parachut = parachute; }
                 else if (i == 1) { var p = pickup.AddComponent<podbordrob>(); p.drobb = selector; p.pod = message2; p.parachut = parachute; }
                 else if (i == 2) { var p = pickup.AddComponent<podborsniper>(); p.sniperss = selector; p.pod = message2; p.parachut = parachute; }
@@ -465,9 +467,13 @@ namespace Player
             scheme.djoystickk = intro; scheme.q1 = m4; scheme.q2 = pistol; scheme.q3 = shotgun; scheme.q4 = sniper;
             scheme.playeeer = player; scheme.canvas2 = gameCanvas;
             Btns(controlScreen, scheme, "onedj", "twodj");
-            var preview = canvass.AddComponent<settingsDj>();
-            preview.onedj = true; preview.weapons1 = Engine.FindAny("WeaponButtons1"); preview.weapons2 = Engine.FindAny("WeaponButtons2");
-            preview.twodj = joystick2.gameObject; preview.ui1 = ui1; preview.ui2 = ui2; preview.playerq = player;
+            // Each layout, while shown, keeps itself, its stick and its weapon buttons on.
+            foreach (var (layout, one) in new[] { (ui1, true), (ui2, false) })
+            {
+                var keep = layout.AddComponent<settingsDj>();
+                keep.onedj = one; keep.weapons1 = Engine.FindAny("WeaponButtons1"); keep.weapons2 = Engine.FindAny("WeaponButtons2");
+                keep.twodj = joystick2.gameObject; keep.ui1 = ui1; keep.ui2 = ui2; keep.playerq = player;
+            }
 
             // Pause.
             var pause = Obj("Pause", playq).AddComponent<pausa>();

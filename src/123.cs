@@ -444,6 +444,7 @@ public class pistols : MonoBehaviour
 	public GameObject textt4;
 	public GameObject textt5;
 	private Text tex5;
+	private Text tex4;
 	private Text tex2;
 	private Text tex;
 	public CNJoystick atac;
@@ -465,6 +466,7 @@ public class pistols : MonoBehaviour
 		tex = textt.GetComponent<Text>();
 		tex5 = textt4.GetComponent<Text>();
 		tex2 = textt2.GetComponent<Text>();
+		tex4 = textt5.GetComponent<Text>();
 	}
 	void  Update()
 	{	
@@ -473,6 +475,7 @@ public class pistols : MonoBehaviour
 		tex.text =  "" + CurAmmoCount + "/" + CurCatrige;
 		tex5.text =  "" + CurAmmoCount + "/" + CurCatrige;
 		tex2.text = "pistol";
+		tex4.text = "pistol";
 		
 		if (TimerDown > 0){
 			TimerDown -= Time.deltaTime;

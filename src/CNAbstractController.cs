@@ -49,7 +49,7 @@ public abstract class CNAbstractController : MonoBehaviour
 				continue;
 			if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)
 				break;
-			if (t.phase == TouchPhase.Moved)
+			if (t.phase == TouchPhase.Moved || t.phase == TouchPhase.Stationary)
 				TweakControl(t.position);
 			return true;
 		}

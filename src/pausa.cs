@@ -30,6 +30,7 @@ public class pausa : MonoBehaviour {
 	}
 
 	public void vMenuu() {
+		Time.timeScale = 1.0f;
 		Application.LoadLevel(0);
 	}
 	/// <summary>

@@ -23,7 +23,31 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
-        public void Move(Vector3 motion) { transform.position = transform.position + motion; }
+        /// <summary>Moves along each axis in turn; a step that runs into an enabled, solid box it was
+        /// not touching before is not taken, so it stops at walls and slides along them.</summary>
+        public void Move(Vector3 motion)
+        {
+            foreach (var step in new[] { new Vector3(motion.x, 0, 0), new Vector3(0, motion.y, 0), new Vector3(0, 0, motion.z) })
+            {
+                Vector3 from = transform.position;
+                transform.position = from + step;
+                if (Blocked(from)) transform.position = from;
+            }
+        }
+
+        bool Blocked(Vector3 from)
+        {
+            Vector3 to = transform.position;
+            foreach (var c in Engine.Active<Collider>())
+            {
+                if (c.isTrigger || c.transform.IsChildOf(transform) || transform.IsChildOf(c.transform) || !Overlaps(c)) continue;
+                transform.position = from;
+                bool before = Overlaps(c);
+                transform.position = to;
+                if (!before) return true;
+            }
+            return false;
+        }
     }
 
     public class Rigidbody : Component

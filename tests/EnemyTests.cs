@@ -210,18 +210,17 @@ namespace Tests
         }
 
         [Fact]
-        public void MetalBuysTurretsAndTraps()
+        public void MetalBuysTurretsAndTrapsUpToTheScoutsCap()
         {
-            var s = Play();
+            var s = Play("Razved");
             Get<lvl>("lvl").exp = 15;
-            Get<buildmetall>("MetalCount").kolvo = 4;
             s.Run("wait 2", "click Build");
             Assert.False(Get<Button>("CreateTurel").interactable);
             s.Run("click CreateTurel");
             Assert.Null(GameObject.Find("turret(Clone)"));
-            Get<buildmetall>("MetalCount").kolvo = 6;
-            s.Run("wait 0.02", "click CreateTurel", "wait 0.02");
-            Assert.NotNull(GameObject.Find("turret(Clone)"));
+            for (int i = 1; i <= 11; i++) s.Run("move Player Metal" + i);
+            s.Run("wait 0.02", "click CreateTurel", "wait 0.02", "click CreateTurel", "wait 0.02");
+            Assert.Equal(2, Get<turrelcreate>("Panel1").maxturrel);
             Assert.Equal(1, Get<buildmetall>("MetalCount").kolvo);
             Assert.True(Obj("Panel2").activeSelf && !Obj("Panel1").activeSelf);
             s.Run("click CreateTrup", "wait 0.02");

@@ -109,7 +109,9 @@ namespace Tests
             Assert.Equal(1f, Time.timeScale);
             Assert.True(Obj("canvass").activeSelf);
             Assert.Contains("scene 0", s.Run("click Play", "click Medic", "click Play", "click PausaOn", "click vMenuu"));
-            s.Run("click Play", "click Medic", "click Play", "click PausaOn");
+            s.Run("click Play", "click Medic", "click Play", "click onedj", "wait 2.2");
+            Assert.True(Obj("HpPanel").activeSelf);
+            s.Run("click PausaOn");
             Assert.Contains("quit", s.Run("click Exitt"));
             Assert.True(s.Ended);
         }

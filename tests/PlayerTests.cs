@@ -63,11 +63,18 @@ namespace Tests
             Assert.True(Obj("Joystick2").activeSelf && Obj("HUD2").activeSelf && !Obj("HUD1").activeSelf);
             Assert.Null(GameObject.Find("IntroTop"));
             Assert.True(Obj("HpPanel").activeSelf);
+            s.Land("lvl1drop");
+            s.Run("move Player PistolPickup", "move Player lvl1drop", "move Player 0 1 0", "wait 0.1");
+            Assert.Equal("pistol", Text("WeaponText2"));
+            s.Run("click M4");
+            Assert.True(Obj("m4").activeSelf && Obj("WeaponButtons2").activeInHierarchy);
             s.Run("click PausaOn", "click Settings", "click Ypravlenie", "click OdinDj");
             Assert.False(Get<pistols>("pistol").DVdj);
             Assert.True(Get<lookat>("Player").enabled);
             Assert.False(Get<Controller3DExamplqe>("Player").enabled);
             Assert.True(Obj("HUD1").activeSelf && !Obj("Joystick2").activeSelf);
+            s.Run("click DvaDj", "click Vsettings", "click Vmenu", "click Continie", "click Pistol");
+            Assert.True(Obj("pistol").activeSelf && Obj("WeaponButtons2").activeInHierarchy);
         }
 
         [Fact]
@@ -88,8 +95,10 @@ namespace Tests
             s.Run("touch 1 200 200", "touch 1 300 200");
             Assert.Equal(1, joystick.TouchFingerID);
             Assert.Equal(1f, joystick.CurrentAxisValues.x, 3);
-            s.Run("touch 2 700 500");
+            s.Run("touch 2 700 500", "touch 2 700 600");
             Assert.Equal(2, Get<CNTouchpad>("Touchpad").TouchFingerID);
+            Assert.Contains("CurrentAxisValues=(0, 1)", s.Run("show Touchpad"));
+            Assert.Contains("CurrentAxisValues=(0, 0)", s.Run("wait 0.02", "show Touchpad"));
             Assert.Equal(-1, Get<CNThrowableTouchpad>("ThrowableTouchpad").TouchFingerID);
             s.Run("lift 1");
             Assert.Equal(-1, joystick.TouchFingerID);
@@ -129,12 +138,14 @@ namespace Tests
         static float Yaw() { return Obj("Player").transform.rotation.eulerAngles.y; }
 
         [Fact]
-        public void ShootTurnsThePlayerToTheMouse()
+        public void ShootTurnsThePlayerToTheMouseBeforeTheFirstShot()
         {
-            var s = Play();
-            s.Run("mouse 1000 360", "wait 0.1");
+            var s = Armed();
+            s.Run("mouse 1000 360", "wait 0.5");
             Assert.Equal(0f, Yaw(), 1);
-            s.Run("axis Shoot 1", "wait 0.1");
+            s.Run("axis Shoot 1");
+            Assert.True(GameObject.FindWithTag("ShellPistol").GetComponent<Rigidbody>().velocity.x > 39);
+            s.Run("wait 0.1");
             Assert.Equal(90f, Yaw(), 1);
             Assert.InRange(Obj("Lokat").transform.position.x, 17f, 19f);
         }
@@ -155,6 +166,7 @@ namespace Tests
             var s = Armed(scheme: "twodj");
             s.Run("touch 7 1080 250", "touch 7 980 250", "wait 1");
             Assert.Equal(270f, Yaw(), 1);
+            Assert.Contains("Player active at (0, 1, 0) facing (-1, 0, 0)", s.Run("show Player"));
             Assert.Equal("10/6", Text("AmmoText2"));
         }
 
@@ -255,6 +267,21 @@ namespace Tests
             Assert.True(Obj("MainCamera").activeSelf);
             Assert.True(Get<Animator>("Door").bools["open"]);
             Assert.False(Obj("DoorCollider").activeSelf);
+        }
+
+        [Fact]
+        public void TheDoorKeepsTheUnarmedPlayerInAndShutsBehindTheArmedOne()
+        {
+            var s = Play();
+            s.Run("touch 1 300 200", "wait 3");
+            Assert.InRange(Obj("Player").transform.position.x, 5f, 5.5f);
+            s.Run("touch 1 200 300", "wait 3", "lift 1");
+            Assert.InRange(Obj("Player").transform.position.z, 5f, 5.5f);
+            s.Run("move Player PistolPickup", "move Player 0 1 0", "touch 1 300 200", "wait 3", "lift 1");
+            Assert.True(Obj("Player").transform.position.x > 11);
+            Assert.True(Obj("DoorCube").activeSelf);
+            s.Run("touch 1 100 200", "wait 3");
+            Assert.InRange(Obj("Player").transform.position.x, 6.5f, 7f);
         }
 
         [Fact]
