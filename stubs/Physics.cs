@@ -10,9 +10,12 @@ namespace UnityEngine
         public Vector3 size = new Vector3(1, 1, 1);
         public bool isTrigger;
 
-        internal bool Overlaps(Collider o)
+        internal bool Overlaps(Collider o) { return Overlaps(o, transform.position); }
+
+        /// <summary>Whether this box, were it at a, would overlap the other.</summary>
+        internal bool Overlaps(Collider o, Vector3 a)
         {
-            Vector3 a = transform.position, b = o.transform.position;
+            Vector3 b = o.transform.position;
             return Math.Abs(a.x - b.x) * 2 < size.x + o.size.x
                 && Math.Abs(a.y - b.y) * 2 < size.y + o.size.y
                 && Math.Abs(a.z - b.z) * 2 < size.z + o.size.z;
@@ -29,23 +32,16 @@ namespace UnityEngine
         {
             foreach (var step in new[] { new Vector3(motion.x, 0, 0), new Vector3(0, motion.y, 0), new Vector3(0, 0, motion.z) })
             {
-                Vector3 from = transform.position;
-                transform.position = from + step;
-                if (Blocked(from)) transform.position = from;
+                Vector3 from = transform.position, to = from + step;
+                if (!Blocked(from, to)) transform.position = to;
             }
         }
 
-        bool Blocked(Vector3 from)
+        bool Blocked(Vector3 from, Vector3 to)
         {
-            Vector3 to = transform.position;
             foreach (var c in Engine.Active<Collider>())
-            {
-                if (c.isTrigger || c.transform.IsChildOf(transform) || transform.IsChildOf(c.transform) || !Overlaps(c)) continue;
-                transform.position = from;
-                bool before = Overlaps(c);
-                transform.position = to;
-                if (!before) return true;
-            }
+                if (!c.isTrigger && !c.transform.IsChildOf(transform) && !transform.IsChildOf(c.transform) && Overlaps(c, to) && !Overlaps(c, from))
+                    return true;
             return false;
         }
     }
