@@ -154,11 +154,12 @@ public class strelba : MonoBehaviour
 	/// </summary>
 	public void Reloads()
 	{
+		if (CurCatrige > 0 & ReloadTimer <= 0) {
 		ReloadTimer = 1.5f;
 			CurCatrige -= 1;
 		CurAmmoCount = MaxAmmoCount;
 					GetComponent<AudioSource> ().PlayOneShot (Reload);
-				
+		}
 	}
 	public GunMode qgunMode;
 	
@@ -395,7 +396,6 @@ public class m4s : MonoBehaviour
 			}
 			if (MuzzleFlashLifetime <= 0) {
 				Muzzlelash.gameObject.SetActive (false);
-			} else {
 				Muzzlelash.GetComponent<ParticleEmitter> ().emit = false;
 			}
 		}
@@ -716,7 +716,8 @@ public class playerfixed : MonoBehaviour
 
 		www = new WWW("www.google.com");
 
-		if (www.error != null) {
+		// The request is still running here, so error is null unless it failed at once.
+		if (www.error == null) {
 
 			interstitial = GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial> ();
 		}
@@ -742,7 +743,7 @@ public class playerfixed : MonoBehaviour
 
 
 		if (TimerDown == 0) {
-			if (www.error != null) {
+			if (www.isDone && www.error == null) {
 				interstitial.showInterstitialImmediately ();
 			}
 			TimerDown = Timer;

@@ -58,13 +58,12 @@ public class AIl : MonoBehaviour
 
     void Update()
     {            
-        // Invoke is queued on every frame while stopw is set, so trup runs repeatedly until the
-        // first call clears stopw.
-        if (stopw == true)
+        // Queued once while stopw is set, so no call left from an earlier trap frees the zombie.
+        if (stopw == true && !IsInvoking("trup"))
         {          
             Invoke("trup", 5f);     
         }
-        if (bloodss == true)
+        if (bloodss == true && !IsInvoking("bloooods"))
         {
             Invoke("bloooods", 2f);
         }
@@ -144,7 +143,8 @@ public class AIl : MonoBehaviour
             case MonsterStat.head:
                 GetComponent<Animation>().CrossFade(animsHead.name);
                 // Clears headt one second later, ending the stagger.
-                Invoke("headshott", 1f);
+                if (!IsInvoking("headshott"))
+                    Invoke("headshott", 1f);
                 break;
         }
     }

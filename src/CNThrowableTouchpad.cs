@@ -31,6 +31,8 @@ public class CNThrowableTouchpad : CNTouchpad
 		//if the finger isn't attached to any controller and the displacement is > deadzone,
 		//keep moving the character after the touch has ended and the speed is
 		//decreased by _speedDecay per frame.
+		if (IsCurrentlyTweaking)
+			return;
 
 		if (CurrentAxisValues.sqrMagnitude > 0.001f)
 		{

@@ -32,12 +32,15 @@ public class Radar : MonoBehaviour {
 // 	Event handlers:
 	void OnTriggerEnter(Collider other) {
 		// Forwards this collider's trigger events to target, which defaults to the root object;
-		// receivers without the method are skipped without error.
-		target.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
+		// receivers without the method are skipped without error. A radar that is its own target
+		// (on a root object) forwards nothing, or the message would come back to it.
+		if (target != gameObject)
+			target.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver);
 	}
 	
 	void OnTriggerExit(Collider other) {
-		target.SendMessage("OnTriggerExit", other, SendMessageOptions.DontRequireReceiver);
+		if (target != gameObject)
+			target.SendMessage("OnTriggerExit", other, SendMessageOptions.DontRequireReceiver);
 	}
 	
 

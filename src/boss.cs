@@ -61,7 +61,7 @@ public class boss : MonoBehaviour {
         // Rounded to whole seconds for display, e.g. 4.6 shows as 5.
         result = (float)System.Math.Round(TimerDown, 0);
     
-        if (exit==true)
+        if (exit==true && GameObject.Find("Cylinder"))
         {
             if (TimerDown > 0)
                 TimerDown -= Time.deltaTime;
@@ -88,11 +88,12 @@ public class boss : MonoBehaviour {
 
       
         /// <summary>
-        /// Leaving resets the timer to its full length, so going back in starts the count from the
-        /// beginning.
+        /// The player leaving resets the timer to its full length, so going back in starts the count
+        /// from the beginning.
         /// </summary>
-        void OnTriggerExit()
+        void OnTriggerExit(Collider myCollider)
         {
+            if (myCollider.gameObject.tag != "Player") return;
             TimerDown = Timer;
 
             exit = false;

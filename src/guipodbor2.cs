@@ -30,8 +30,7 @@ public class guipodbor2 : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Counts down only while a flag equals exactly 1; values of 2 or more, from repeated
-        // pickups, stall the timer and the message.
+        // Counts down only while a flag equals exactly 1; the pickups set it to 1.
         if (guidrob == 1 || guihp == 1 || guisniper == 1)
         {
             if (TimerDown > 0)

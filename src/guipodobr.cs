@@ -29,8 +29,7 @@ public class guipodobr : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        // Only a value of exactly 1 advances the timer, because podborm increments guim4 rather
-        // than setting it.
+        // Only a value of exactly 1 advances the timer; podborm sets guim4 to 1.
         if (guim4 == 1 || guiammo == 1)
         {
             if (TimerDown > 0)

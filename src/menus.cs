@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 using UnityEngine.UI;
 
 /// <summary>
@@ -47,13 +48,12 @@ public class menus : MonoBehaviour {
         tex3.text = LanguageManager.GetText("HelloWorld3");
 	}
 
-    void Start()
+    IEnumerator Start()
     {
-        // Checked right after creation without waiting, so error is read before the request has
-        // finished.
+        // Waits for the request to finish; internettt is set only when it succeeded.
         www = new WWW("www.google.com");
-        // internettt is set only when error is non-null.
-        if (www.error != null)
+        yield return www;
+        if (www.error == null)
         { internettt = true; }
 
         // Needs an active object named "AdmobVNTISInterstitialObject" in the scene, or Find

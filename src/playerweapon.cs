@@ -42,8 +42,7 @@ public class playerweapon : MonoBehaviour {
 	}
 	
 	void Update () {
-        // imka is checked with == 1, so a second M4 pickup that raises it to 2 no longer takes
-        // this branch.
+        // The pickups set each flag to 1, so a weapon stays once picked up.
         if (imka == 1) 
         {m441.SetActive(true); m44.SetActive(true);}
         if (drobov == 1)

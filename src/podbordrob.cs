@@ -24,7 +24,7 @@ public class podbordrob : MonoBehaviour {
         // Matches on the object name "Player", not the tag.
         if (other.name == "Player")
         {
-            pod.guidrob = pod.guidrob + 1;
+            pod.guidrob = 1;
             drobb.drobov = 1;
           
             Destroy(parachut);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// M4 drop: increments the ownership count and the message flag, then removes the parachute.
+/// M4 drop: sets the ownership and the message flag, then removes the parachute.
 /// </summary>
 public class podborm : MonoBehaviour {
     public playerweapon m4;
@@ -16,11 +16,11 @@ public class podborm : MonoBehaviour {
 
         if (other.name== "Player")
         {
-            // These are increments, so a second pickup sets the values to 2, which playerweapon
-            // and guipodobr ignore.
-            m4.imka++;
+            // Set, not incremented: playerweapon and guipodobr act on exactly 1, so a second
+            // pickup keeps the rifle and shows the message again.
+            m4.imka = 1;
             Destroy(parachut);
-            pod.guim4++;
+            pod.guim4 = 1;
         }
 
        

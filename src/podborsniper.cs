@@ -20,7 +20,7 @@ public class podborsniper : MonoBehaviour {
 		if (other.name== "Player")
 		{
             sniperss.sniperka = 1;
-            pod.guisniper = pod.guisniper + 1;
+            pod.guisniper = 1;
             Destroy(parachut);
 		}
         

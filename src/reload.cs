@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reload button: refills the current ammo to the maximum and spends one clip.
+/// Reload button: refills the current ammo to the maximum and spends one clip, while one is left.
 /// </summary>
 public class reload : MonoBehaviour {
 	public strelba cur;
@@ -9,12 +9,11 @@ public class reload : MonoBehaviour {
 	public strelba oboima;
 
 	void  OnGUI () {
-		if (GUI.Button (new Rect (Screen.width - 55, 5, 50, 50),"Reload"))
+		if (GUI.Button (new Rect (Screen.width - 55, 5, 50, 50),"Reload") && oboima.CurCatrige > 0)
         {
 			
 		Debug.Log ("123");
 		cur.CurAmmoCount =max.MaxAmmoCount;
-		// The clip count is not checked first, so it can drop below zero.
 		oboima.CurCatrige--;
 		}
 	}

@@ -179,9 +179,7 @@ public class shotguns : MonoBehaviour {
 
 				if (MuzzleFlashLifetime <= 0)
 				{
-					Muzzlelash.gameObject.SetActive(false);}
-				else
-				{
+					Muzzlelash.gameObject.SetActive(false);
 					Muzzlelash.GetComponent<ParticleEmitter>().emit = false;}}}}
 	
 	/// <summary>

@@ -173,9 +173,8 @@ public class snipers : MonoBehaviour {
 					MuzzleFlashLifetime-=Time.deltaTime;
 				if(MuzzleFlashLifetime <= 0) {
 					Muzzlelash.gameObject.SetActive(false);
+					Muzzlelash.GetComponent<ParticleEmitter>().emit = false;
 				}
-			} else {
-				Muzzlelash.GetComponent<ParticleEmitter>().emit = false;
 			}
 		}
 	}

@@ -31,9 +31,9 @@ public class turrelcreate : MonoBehaviour {
             Panel2.SetActive(true);
             Panel1.SetActive(false);
             pan.one = true;
-            // After this Destroy, btnCurrent is gone, so the block below only runs while the
-            // button still exists.
+            // After this Destroy, btnCurrent is gone, so the block below no longer runs.
             Destroy(btnCurrent);
+            BtnTurelIA = false;
         }
         if(BtnTurelIA == true)
         {

@@ -32,8 +32,7 @@ public class zombiebabax : MonoBehaviour {
 	
 	/// <summary>
 	/// On contact with the object named "Player", this counts as one kill, deals 20 damage and
-	/// removes the kamikaze zombie. GameObject.Find matches by name, so with several clones it acts
-	/// on whichever one Find returns.
+	/// removes this kamikaze zombie (zombabax, its own object).
 	/// </summary>
 	void OnTriggerEnter (Collider other) {
 
@@ -41,9 +40,9 @@ public class zombiebabax : MonoBehaviour {
 
 			Debug.Log ("yes");
 		
-			GameObject.Find ("zmobie_kamik(Clone)").GetComponent<CharacterController>().enabled = false;
+			zombabax.GetComponent<CharacterController>().enabled = false;
 		
-			GameObject.Find ("zmobie_kamik(Clone)").GetComponent<MonsterAI>().enabled = false;
+			zombabax.GetComponent<MonsterAI>().enabled = false;
 		
 			one.SetActive(false);
 		
@@ -53,7 +52,7 @@ public class zombiebabax : MonoBehaviour {
 			
 			hpch.CurHealth = hpch.CurHealth - 20;
 		
-			Destroy (GameObject.Find ("zmobie_kamik(Clone)"));
+			Destroy (zombabax);
 
 		}
 

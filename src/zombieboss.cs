@@ -54,9 +54,9 @@ public class zombieboss : MonoBehaviour {
 			UIoff.SetActive(false);
 			render.SetActive(false);
             killzombie.SetActive(true);
-			// Runs on every frame while dead, so exp increases once per frame until objj is
-			// destroyed.
-			exp.exp++;
+			// Counted once, on the first frame of death, before the countdown below starts.
+			if (TimerDown == Timer)
+				exp.exp++;
 			if (TimerDown > 0)
 				TimerDown -= Time.deltaTime;
 			

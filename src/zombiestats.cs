@@ -122,7 +122,8 @@ public class zombiestats : MonoBehaviour {
 			
 			bloodss = true;
 			
-			a = Random.Range (0, 3);
+			// The int max is excluded: 0 to 3, so 3 in 4 hits are headshots.
+			a = Random.Range (0, 4);
 
 			if (a < 3){
 

@@ -153,6 +153,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
 
+        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
+
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.AddCoroutine(this, routine); }
     }
 

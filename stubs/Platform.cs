@@ -152,6 +152,7 @@ namespace UnityEngine
     public class WWW
     {
         public string error { get; }
+        public bool isDone { get { return true; } }
         public WWW(string url) { error = "no network: " + url; }
     }
 

@@ -20,6 +20,11 @@ namespace Tests
             Assert.True(Vector3.Distance(zombie.transform.position, Obj("Player").transform.position) < far - 1.5f);
             s.Run("move zombie(Clone) 1 1 0", "wait 1.1");
             Assert.Equal(96, Get<PlayerStats>("Player").CurHealth);
+            s.Hit("ShellM4", zombie);
+            s.Run("wait 2.5");
+            s.Hit("ShellM4", zombie);
+            s.Run("wait 0.1");
+            Assert.True(zombie.GetComponent<AIl>().bloods.GetComponent<ParticleEmitter>().emit);
             zombie.GetComponent<AIl>().CurHp = 10;
             s.Hit("ShellM4", zombie);
             Assert.Equal("death", zombie.GetComponent<Animation>().playing);
@@ -76,8 +81,15 @@ namespace Tests
             s.Level(5, 100);
             s.Run("wait 10.1");
             var minion = GameObject.Find("zombie2(Clone)");
-            s.Hit("Shell", minion);
-            Assert.Equal(70, minion.GetComponent<zombiestats>().CurHp);
+            Random.InitState(1);
+            var damage = new System.Collections.Generic.HashSet<float>();
+            for (int i = 0; i < 20; i++)
+            {
+                minion.GetComponent<zombiestats>().CurHp = 100;
+                s.Hit("Shell", minion);
+                damage.Add(100 - minion.GetComponent<zombiestats>().CurHp);
+            }
+            Assert.Equal(new float[] { 10, 30 }, damage.OrderBy(d => d));
             Assert.Equal(45, minion.GetComponent<AIl>().CurHp);
             minion.GetComponent<AIl>().CurHp = 0;
             s.Run("wait 2.1");
@@ -101,6 +113,10 @@ namespace Tests
             Assert.Equal(2f, zombie.GetComponent<NavMeshAgent>().speed);
             Assert.False(zombie.GetComponent<AIl>().setka.activeSelf);
             Assert.False(trap.activeSelf);
+            trap.SetActive(true);
+            trap.transform.position = zombie.transform.position;
+            s.Run("wait 1");
+            Assert.Equal(0f, zombie.GetComponent<NavMeshAgent>().speed);
         }
 
         [Fact]
@@ -109,11 +125,14 @@ namespace Tests
             var s = Play();
             s.Level(4, 34);
             s.Run("wait 2.1");
-            Assert.NotNull(GameObject.Find("zmobie_kamik(Clone)"));
-            s.Run("move zmobie_kamik(Clone) Player", "wait 0.02");
+            var first = GameObject.Find("zmobie_kamik(Clone)");
+            var second = (GameObject)Object.Instantiate(Engine.FindAny("zmobie_kamik"), new Vector3(-30, 1, -30), Quaternion.identity);
+            second.transform.position = Obj("Player").transform.position;
+            s.Run("wait 0.02");
             Assert.Equal(80, Get<PlayerStats>("Player").CurHealth);
             Assert.Equal(1, Get<lvl>("lvl").exp);
-            Assert.Null(GameObject.Find("zmobie_kamik(Clone)"));
+            Assert.False(second);
+            Assert.True(first);
         }
 
         [Fact]
@@ -165,7 +184,9 @@ namespace Tests
             Assert.False(Get<PlayerBarDisplay>("Player").enabled);
             Assert.True(Obj("KillAll").activeSelf);
             Assert.Equal(1, Get<lvl>("lvl").proiden);
-            s.Run("wait 3.1");
+            s.Run("wait 1");
+            Assert.Equal(1, Get<lvl>("lvl").exp);
+            s.Run("wait 2.1");
             Assert.Null(GameObject.Find("zombieboss"));
         }
 
@@ -203,7 +224,8 @@ namespace Tests
             Get<AIIBoss9>("boss9").gameObject.SetActive(false);
             s.Run("move Player BossZone", "wait 4");
             Assert.StartsWith("You must leave this territory", Text("ZoneWarning"));
-            s.Run("move Player 0 1 0", "move Player BossZone", "wait 4.9");
+            new GameObject("Stray").AddComponent<BoxCollider>();
+            s.Run("move Player 0 1 0", "move Player BossZone", "move Stray BossZone", "wait 2", "move Stray 0 1 0", "wait 2.84");
             Assert.Equal(100, Get<PlayerStats>("Player").CurHealth);
             s.Run("wait 0.2");
             Assert.Equal(20, Get<PlayerStats>("Player").CurHealth);

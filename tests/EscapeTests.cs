@@ -117,14 +117,14 @@ namespace Tests
         }
 
         [Fact]
-        public void AnInterstitialShowsEvery110SecondsAndTheHeightStaysOne()
+        public void NoInterstitialShowsOfflineAndTheHeightStaysOne()
         {
             var s = Play();
             Get<PlayerStats>("Player").MaxHealth = Get<PlayerStats>("Player").CurHealth = 100000;
             s.Run("move Player 0 5 0");
             Assert.Equal(1f, Obj("Player").transform.position.y);
-            Assert.DoesNotContain("interstitial", s.Run("wait 100"));
-            Assert.Contains("interstitial", s.Run("wait 15"));
+            Assert.DoesNotContain("interstitial", s.Run("wait 115"));
+            Assert.DoesNotContain("Exception", s.Log.ToString());
         }
 
         [Fact]
@@ -142,6 +142,10 @@ namespace Tests
             var turret = (GameObject)Object.Instantiate(Engine.FindAny("turret"), new Vector3(10, 1, 0), Quaternion.identity);
             s.Run("move Player 10 1 0.8", "move Player 20 1 20");
             Assert.True(turret);
+            var root = new GameObject("RootRadar");
+            root.AddComponent<BoxCollider>().isTrigger = true;
+            root.AddComponent<Radar>();
+            s.Run("move Player RootRadar", "move Player 20 1 20");
             Assert.DoesNotContain("error", s.Log.ToString());
             s.Run("wait 1.1", "move zombie(Clone) 10 1 0.8");
             Assert.False(turret);

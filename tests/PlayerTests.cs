@@ -112,7 +112,9 @@ namespace Tests
         {
             var s = Play();
             var pad = Get<CNThrowableTouchpad>("ThrowableTouchpad");
-            s.Run("touch 3 1000 500", "touch 3 1100 500", "lift 3");
+            s.Run("touch 3 1000 500", "touch 3 1100 500");
+            Assert.Equal(1f, pad.CurrentAxisValues.x, 3);
+            s.Run("lift 3");
             float glide = pad.CurrentAxisValues.x;
             Assert.True(glide > 0);
             s.Run("wait 0.02");
@@ -246,6 +248,8 @@ namespace Tests
             Assert.Contains(GUI.Drawn, d => d.EndsWith("Reload"));
             s.Run("mouse 1250 690 down", "wait 0.1");
             Assert.Equal("10/1", Text("RifleAmmo"));
+            s.Run("mouse 1250 690 down", "mouse 1250 690 down", "wait 0.1");
+            Assert.Equal("10/0", Text("RifleAmmo"));
         }
 
         [Fact]
@@ -258,6 +262,8 @@ namespace Tests
             s.Land("lvl3drop");
             s.Run("move Player PistolPickup", "move Player lvl1drop", "move Player lvl3drop", "move Player 0 1 0");
             Assert.True(Obj("M4").activeSelf && Obj("Sniper").activeSelf && !Obj("Shotgun").activeSelf);
+            s.Run("move Player lvl1drop", "move Player 0 1 0", "wait 3.1");
+            Assert.Equal("", Text("MessageText"));
             s.Run("click M4");
             Assert.True(Obj("m4").activeSelf && !Obj("pistol").activeSelf);
             Assert.True(Get<Outline>("M4").enabled && !Get<Outline>("Pistol").enabled);
