@@ -1,9 +1,11 @@
 // Stand-in for Unity's platform services: Time, Screen, Input (set by the player program),
-// Application, QualitySettings, Resources, Debug, the immediate-mode GUI, WWW (no network here) and
+// Application, QualitySettings, Resources, Debug, the immediate-mode GUI, WWW (an HTTP GET) and
 // AndroidJavaObject (no Android runtime here).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -148,12 +150,28 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>There is no network here, so every request fails at once.</summary>
+    /// <summary>Stand-in for Unity's WWW: a real HTTP GET that runs in the background (a URL with no
+    /// scheme is taken as http://). It goes through the proxy that http_proxy names, if any.</summary>
     public class WWW
     {
-        public string error { get; }
-        public bool isDone { get { return true; } }
-        public WWW(string url) { error = "no network: " + url; }
+        static readonly HttpClient client = new HttpClient();
+        readonly Task<HttpResponseMessage> request;
+
+        public WWW(string url) { request = client.GetAsync(url.Contains("://") ? url : "http://" + url); }
+
+        public bool isDone { get { return request.IsCompleted; } }
+
+        /// <summary>Null while the request runs and when it succeeded, else why it failed.</summary>
+        public string error
+        {
+            get
+            {
+                if (!request.IsCompleted) return null;
+                if (!request.IsCompletedSuccessfully) return request.Exception?.InnerException.Message ?? "timed out";
+                var response = request.Result;
+                return response.IsSuccessStatusCode ? null : (int)response.StatusCode + " " + response.ReasonPhrase;
+            }
+        }
     }
 
     /// <summary>There is no Android runtime here, so the object prints its Java class and arguments.</summary>

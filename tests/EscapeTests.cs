@@ -117,9 +117,24 @@ namespace Tests
         }
 
         [Fact]
-        public void NoInterstitialShowsOfflineAndTheHeightStaysOne()
+        public void TheInterstitialShowsOnPlayAndEvery110sOnlyWhenItsRequestSucceededAndTheHeightStaysOne()
         {
-            var s = Play();
+            using (new LocalServer())
+            {
+                var menu = new Session();
+                menu.AwaitRequest(Get<menus>("Canvas"));
+                Assert.Contains("interstitial", menu.Run("click Play"));
+                menu.Run("click Shturmovik", "click Play", "click onedj");
+                menu.AwaitRequest(Get<playerfixed>("Player"));
+                Get<PlayerStats>("Player").MaxHealth = Get<PlayerStats>("Player").CurHealth = 100000;
+                Assert.DoesNotContain("interstitial", menu.Run("wait 100"));
+                Assert.Contains("interstitial", menu.Run("wait 10"));
+            }
+            var s = new Session(); // nothing listens: the requests fail
+            s.AwaitRequest(Get<menus>("Canvas"));
+            Assert.DoesNotContain("interstitial", s.Run("click Play"));
+            s.Run("click Shturmovik", "click Play", "click onedj");
+            s.AwaitRequest(Get<playerfixed>("Player"));
             Get<PlayerStats>("Player").MaxHealth = Get<PlayerStats>("Player").CurHealth = 100000;
             s.Run("move Player 0 5 0");
             Assert.Equal(1f, Obj("Player").transform.position.y);

@@ -28,7 +28,7 @@ namespace Tests
             string links = s.Run("click PlayMarket", "click vkontatke", "click twitter", "click facebook");
             Assert.Equal(4, links.Split("open https://").Length - 1);
             string play = s.Run("click Play");
-            Assert.DoesNotContain("interstitial", play); // the request failed: no network here
+            Assert.DoesNotContain("interstitial", play); // nothing answers the request here
             Assert.Contains("scene 1", play);
             Assert.Equal(1, Application.loadedLevel);
         }

@@ -1,5 +1,10 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -16,6 +21,18 @@ namespace Tests
         public readonly StringWriter Log = new StringWriter();
         readonly Game game;
 
+        /// <summary>The loopback port that http_proxy names for every request of the tests.</summary>
+        public static readonly int ProxyPort;
+
+        static Session()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            ProxyPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ProxyPort);
+        }
+
         public Session(string lang = "en_US.UTF-8", bool mobile = false)
         {
             Environment.SetEnvironmentVariable("LANG", lang);
@@ -30,6 +47,15 @@ namespace Tests
             output.GetStringBuilder().Clear();
             foreach (var c in commands) game.Run(c);
             return output.ToString();
+        }
+
+        /// <summary>Runs frames until the script's request (its www field) has finished, and one more.</summary>
+        public void AwaitRequest(MonoBehaviour script)
+        {
+            var www = script.GetType().GetField("www", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            for (var end = DateTime.Now.AddSeconds(10); !((WWW)www.GetValue(script)).isDone && DateTime.Now < end; Thread.Sleep(10))
+                Run("wait 0.02");
+            Run("wait 0.02"); // the script goes on in the next frame
         }
 
         public bool Ended { get { return game.Ended; } }
@@ -83,5 +109,32 @@ namespace Tests
         public static GameObject Obj(string name) { return GameObject.Find(name) ?? Engine.FindAny(name); }
 
         public static T Get<T>(string name) where T : class { return Obj(name).GetComponent<T>(); }
+    }
+
+    /// <summary>A web server on the proxy port that answers every request with 200 until disposed.</summary>
+    sealed class LocalServer : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, Session.ProxyPort);
+
+        public LocalServer()
+        {
+            listener.Start();
+            Task.Run(async () =>
+            {
+                try
+                {
+                    while (true)
+                        using (var client = await listener.AcceptTcpClientAsync())
+                        {
+                            var stream = client.GetStream();
+                            await stream.ReadAsync(new byte[4096]);
+                            await stream.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n"));
+                        }
+                }
+                catch (Exception) { } // stopped
+            });
+        }
+
+        public void Dispose() { listener.Stop(); }
     }
 }
