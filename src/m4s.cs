@@ -26,8 +26,8 @@ public class m4s : MonoBehaviour
 	public GameObject textt2;
 	public GameObject textt4;
 	public GameObject textt5;
-	private Text tex5;
 	private Text tex4;
+	private Text tex5;
 	private Text tex2;
 	private Text tex;
 	public CNJoystick atac;
@@ -43,9 +43,9 @@ public class m4s : MonoBehaviour
 			CurAmmoCount = MaxAmmoCount;
 		}
 		tex = textt.GetComponent<Text>();
-		tex5 = textt4.GetComponent<Text>();
+		tex4 = textt4.GetComponent<Text>();
 		tex2 = textt2.GetComponent<Text>();
-		tex4 = textt5.GetComponent<Text>();
+		tex5 = textt5.GetComponent<Text>();
 	}
 	
 	void  Start()
@@ -58,12 +58,10 @@ public class m4s : MonoBehaviour
 	
 	void  Update()
 	{
-		bool fireerate = true;
-
 		tex.text =  "" + CurAmmoCount + "/" + CurCatrige;
-		tex5.text =  "" + CurAmmoCount + "/" + CurCatrige;
+		tex4.text =  "" + CurAmmoCount + "/" + CurCatrige;
 		tex2.text = "mp5a4";
-		tex4.text = "mp5a4";
+		tex5.text = "mp5a4";
 		
 		if (BurstTime > 0) {
 			BurstTime -= Time.deltaTime;
@@ -75,7 +73,7 @@ public class m4s : MonoBehaviour
 			if (!classs.inRect (Input.mousePosition)) {
 
 				if ((
-					Input.GetAxis ("Shoot") > 0 || atac.atack == fireerate
+					Input.GetAxis ("Shoot") > 0 || atac.atack
 					) & CurAmmoCount > 0 & ReloadTimer <= 0 & BurstTime <= 0) {
 				
 					Muzzlelash.GetComponent<ParticleEmitter> ().emit = true;
@@ -126,7 +124,7 @@ public class m4s : MonoBehaviour
 		{
 			
 			
-			if ( atac.atack == fireerate & CurAmmoCount > 0 & ReloadTimer <= 0 & BurstTime <= 0) {
+			if ( atac.atack & CurAmmoCount > 0 & ReloadTimer <= 0 & BurstTime <= 0) {
 				
 				Muzzlelash.GetComponent<ParticleEmitter> ().emit = true;
 				BurstTime = BurstRate;

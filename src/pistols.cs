@@ -26,8 +26,8 @@ public class pistols : MonoBehaviour
 	public GameObject textt2;
 	public GameObject textt4;
 	public GameObject textt5;
-	private Text tex5;
 	private Text tex4;
+	private Text tex5;
 	private Text tex2;
 	private Text tex;
 	public CNJoystick atac;
@@ -47,18 +47,16 @@ public class pistols : MonoBehaviour
 	void Awake()
 	{
 		tex = textt.GetComponent<Text>();
-		tex5 = textt4.GetComponent<Text>();
+		tex4 = textt4.GetComponent<Text>();
 		tex2 = textt2.GetComponent<Text>();
-		tex4 = textt5.GetComponent<Text>();
+		tex5 = textt5.GetComponent<Text>();
 	}
 	void  Update()
 	{	
-		bool fireerate = true;
-
 		tex.text =  "" + CurAmmoCount + "/" + CurCatrige;
-		tex5.text =  "" + CurAmmoCount + "/" + CurCatrige;
+		tex4.text =  "" + CurAmmoCount + "/" + CurCatrige;
 		tex2.text = "pistol";
-		tex4.text = "pistol";
+		tex5.text = "pistol";
 		
 		if (TimerDown > 0){
 			TimerDown -= Time.deltaTime;
@@ -73,7 +71,7 @@ public class pistols : MonoBehaviour
 			if (!classs.inRect (Input.mousePosition)) {
 
 				if ((
-					Input.GetAxis ("Shoot") > 0 || atac.atack == fireerate
+					Input.GetAxis ("Shoot") > 0 || atac.atack
 					) & CurAmmoCount > 0 & ReloadTimer <= 0 & TimerDown == 0) {
 				
 					Muzzlelash.GetComponent<ParticleEmitter> ().emit = true;
@@ -121,7 +119,7 @@ public class pistols : MonoBehaviour
 		{
 			
 			
-			if ( atac.atack == fireerate & CurAmmoCount > 0 & ReloadTimer <= 0 & TimerDown == 0) {
+			if ( atac.atack & CurAmmoCount > 0 & ReloadTimer <= 0 & TimerDown == 0) {
 				
 				Muzzlelash.GetComponent<ParticleEmitter> ().emit = true;
 				TimerDown = Timer;

@@ -38,7 +38,6 @@ public class pistolsturrel : MonoBehaviour
 	}
 	void  Update()
 	{	
-		bool fireerate = true;
 		if (TimerDown > 0){
 			TimerDown -= Time.deltaTime;
 		}
@@ -49,7 +48,7 @@ public class pistolsturrel : MonoBehaviour
 		if (!classs.inRect (Input.mousePosition)) {
 			
 		if (
-				atack == fireerate
+				atack
 				& CurAmmoCount > 0 &
 				ReloadTimer <= 0 & TimerDown == 0) {
 			

@@ -27,8 +27,8 @@ public class shotguns : MonoBehaviour {
 	public GameObject textt2;
 	public GameObject textt4;
 	public GameObject textt5;
-	UnityEngine.UI.Text tex5;
 	UnityEngine.UI.Text tex4;
+	UnityEngine.UI.Text tex5;
 	UnityEngine.UI.Text tex2;
 	UnityEngine.UI.Text tex;
 
@@ -55,20 +55,17 @@ public class shotguns : MonoBehaviour {
 			CurCatrige *= 2;
 			MaxCatrige *= 2;
 		}
-		// The textt4 and textt5 fields are wired crosswise to tex5 and tex4; the result is the
-		// same because each pair gets identical text.
 		tex = textt.GetComponent<UnityEngine.UI.Text>();
-		tex5 = textt4.GetComponent<UnityEngine.UI.Text>();
+		tex4 = textt4.GetComponent<UnityEngine.UI.Text>();
 		tex2= textt2.GetComponent<UnityEngine.UI.Text>();
-		tex4= textt5.GetComponent<UnityEngine.UI.Text>();
+		tex5= textt5.GetComponent<UnityEngine.UI.Text>();
 	}
 	
 	void Update () {
-		bool attack = true;
 		tex.text = "" + CurAmmoCount + "/" + CurCatrige;
-		tex5.text = "" + CurAmmoCount + "/" + CurCatrige;
+		tex4.text = "" + CurAmmoCount + "/" + CurCatrige;
 		tex2.text = "shotgun";
-		tex4.text = "shotgun";
+		tex5.text = "shotgun";
 
 		// TimerDown counts down to exactly 0 and is clamped there, because the fire check compares
 		// it with == 0.
@@ -87,7 +84,7 @@ public class shotguns : MonoBehaviour {
 			// pointer is outside every registered GUI rect.
 			if(DVdj==false) {
 			if(!classs.inRect(Input.mousePosition)) {
-				if((Input.GetAxis("Shoot") > 0 || atac.atack == attack) && CurAmmoCount>0 && ReloadTimer<=0 && TimerDown == 0 ){
+				if((Input.GetAxis("Shoot") > 0 || atac.atack) && CurAmmoCount>0 && ReloadTimer<=0 && TimerDown == 0 ){
 					Muzzlelash.GetComponent<ParticleEmitter>().emit = true;
 					TimerDown = Timer;
 					Transform clone;
@@ -138,8 +135,7 @@ public class shotguns : MonoBehaviour {
 			// Two-joystick mode: only the atac joystick fires and no GUI-rect check is made.
 			if ((DVdj==true))
 			{
-				var attack1 = true;
-				if (atac.atack == attack1 && CurAmmoCount > 0 && ReloadTimer <= 0 && TimerDown == 0)
+				if (atac.atack && CurAmmoCount > 0 && ReloadTimer <= 0 && TimerDown == 0)
 				{
 					Muzzlelash.GetComponent<ParticleEmitter>().emit = true;
 					TimerDown = Timer;

@@ -27,8 +27,8 @@ public class snipers : MonoBehaviour {
 	public GameObject textt3;
 	public GameObject textt4;
 	public GameObject textt5;
-	UnityEngine.UI.Text tex5;
 	UnityEngine.UI.Text tex4;
+	UnityEngine.UI.Text tex5;
 	UnityEngine.UI.Text tex3;
 	UnityEngine.UI.Text tex2;
 	UnityEngine.UI.Text tex;
@@ -64,14 +64,13 @@ public class snipers : MonoBehaviour {
 			MaxCatrige *= 2;
 		}
 		tex = textt.GetComponent<UnityEngine.UI.Text>();
-		tex5 = textt4.GetComponent<UnityEngine.UI.Text>();
+		tex4 = textt4.GetComponent<UnityEngine.UI.Text>();
 		tex2= textt2.GetComponent<UnityEngine.UI.Text>();
-		tex4= textt5.GetComponent<UnityEngine.UI.Text>();
+		tex5= textt5.GetComponent<UnityEngine.UI.Text>();
 		tex3= textt3.GetComponent<UnityEngine.UI.Text>();
 	}
 	
 	void Update () {
-		bool attack = true;
 		// While Agr is set, BurstRate is held at BurstRate2 and the remaining whole seconds are
 		// shown. After Timer2, which is 8 s, the rate drops to BurstRate3, the icon hides and the
 		// timer resets, so the next boost again lasts 8 s.
@@ -79,7 +78,7 @@ public class snipers : MonoBehaviour {
 		{
 			iconsSkorostrel.SetActive(true);
 			// Rounded to whole seconds for display, so 7.6 shows as 8.
-			result = (float)System.Math.Round((double)TimerDown2, 0);
+			result = (float)System.Math.Round(TimerDown2, 0);
 			tex3.text = "" + result;
 			BurstRate = BurstRate2;
 			if(TimerDown2 > 0)	
@@ -94,9 +93,9 @@ public class snipers : MonoBehaviour {
 		}
 
 		tex.text = "" + CurAmmoCount + "/" + CurCatrige;
-		tex5.text = "" + CurAmmoCount + "/" + CurCatrige;
+		tex4.text = "" + CurAmmoCount + "/" + CurCatrige;
 		tex2.text = "sniper rifle";
-		tex4.text = "sniper rifle";
+		tex5.text = "sniper rifle";
 
 		// BurstTime is not clamped at 0; the fire checks use <= 0, so a small negative value still
 		// allows a shot.
@@ -108,7 +107,7 @@ public class snipers : MonoBehaviour {
 			if(!classs.inRect(Input.mousePosition)) {
 				// The shot cooldown copies the current BurstRate, so a boost that starts after a
 				// shot only affects the next cooldown.
-				if((Input.GetAxis("Shoot") > 0 || atac.atack == attack) && CurAmmoCount>0 && ReloadTimer<=0 && BurstTime<=0) {
+				if((Input.GetAxis("Shoot") > 0 || atac.atack) && CurAmmoCount>0 && ReloadTimer<=0 && BurstTime<=0) {
 					Muzzlelash.GetComponent<ParticleEmitter>().emit = true;
 					BurstTime = BurstRate;
 					Transform clone;
@@ -146,8 +145,7 @@ public class snipers : MonoBehaviour {
 		
 		{
 			if((DVdj==true)) {
-				var attack1 = true; 
-				if(atac.atack == attack1 && CurAmmoCount>0 && ReloadTimer<=0 && BurstTime<=0) {
+				if(atac.atack && CurAmmoCount>0 && ReloadTimer<=0 && BurstTime<=0) {
 					Muzzlelash.GetComponent<ParticleEmitter>().emit = true;
 					BurstTime = BurstRate;
 					Transform clone;

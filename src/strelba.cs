@@ -202,15 +202,15 @@ public class strelba : MonoBehaviour
 			Transform bulletInstance1 = (Transform)Instantiate(bullet, spawn1.transform.position , Quaternion.identity);
 				// The offset depends only on the player's rotation, so the three-bullet pattern is
 				// the same every shot.
-				var randomRotation1 = transform.rotation * new Vector3(10, 0, 10);
-				bulletInstance1.GetComponent<Rigidbody> ().AddForce (spawn1.transform.forward + (randomRotation1 * 50));
+				var spread1 = transform.rotation * new Vector3(10, 0, 10);
+				bulletInstance1.GetComponent<Rigidbody> ().AddForce (spawn1.transform.forward + (spread1 * 50));
 				
 				Transform bulletInstance2 = (Transform)Instantiate(bullet, spawn2.transform.position , Quaternion.identity);
 				bulletInstance2.GetComponent<Rigidbody>().AddForce (transform.forward * 600);
 				
 				Transform bulletInstance3 = (Transform)Instantiate(bullet, spawn3.transform.position , Quaternion.identity);
-				var randomRotation3 = transform.rotation * new Vector3(-1, 0, 1);
-				bulletInstance3.GetComponent<Rigidbody> ().AddForce (spawn3.transform.forward + (randomRotation3 * BulletForce));
+				var spread3 = transform.rotation * new Vector3(-1, 0, 1);
+				bulletInstance3.GetComponent<Rigidbody> ().AddForce (spawn3.transform.forward + (spread3 * BulletForce));
 			
 			CurAmmoCount -= 1;
 			GetComponent<AudioSource> ().PlayOneShot (Fire);
