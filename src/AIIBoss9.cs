@@ -301,7 +301,7 @@ public class AIIBoss9 : MonoBehaviour
     /// </summary>
     void OnTriggerEnter(Collider myCollider)
     {
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellSniper"))
+        if (myCollider.gameObject.tag == "ShellSniper")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -325,12 +325,12 @@ public class AIIBoss9 : MonoBehaviour
             CurHp = CurHp - a; 
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellTurel1"))
+        if (myCollider.gameObject.tag == "ShellTurel1")
         {
             CurHp = CurHp - 8;
          
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellPistol"))
+        if (myCollider.gameObject.tag == "ShellPistol")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -355,7 +355,7 @@ public class AIIBoss9 : MonoBehaviour
             CurHp = CurHp - a;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellM4"))
+        if (myCollider.gameObject.tag == "ShellM4")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -364,7 +364,7 @@ public class AIIBoss9 : MonoBehaviour
             CurHp = CurHp - 5;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellShotgun"))
+        if (myCollider.gameObject.tag == "ShellShotgun")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -373,7 +373,7 @@ public class AIIBoss9 : MonoBehaviour
             CurHp = CurHp - 15;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("Bymba"))
+        if (myCollider.gameObject.tag == "Bymba")
         {
             CurHp = CurHp - 100;
 

@@ -172,7 +172,7 @@ public class AIl : MonoBehaviour
     }
     void OnTriggerEnter(Collider myCollider)
     {
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellSniper"))
+        if (myCollider.gameObject.tag == "ShellSniper")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -196,7 +196,7 @@ public class AIl : MonoBehaviour
             CurHp = CurHp - a;
        
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellPistol"))
+        if (myCollider.gameObject.tag == "ShellPistol")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -221,7 +221,7 @@ public class AIl : MonoBehaviour
             CurHp = CurHp - a;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellTurel1"))
+        if (myCollider.gameObject.tag == "ShellTurel1")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -230,7 +230,7 @@ public class AIl : MonoBehaviour
             CurHp = CurHp - 5;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellTurel2"))
+        if (myCollider.gameObject.tag == "ShellTurel2")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -239,7 +239,7 @@ public class AIl : MonoBehaviour
             CurHp = CurHp - 20;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellM4"))
+        if (myCollider.gameObject.tag == "ShellM4")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -248,7 +248,7 @@ public class AIl : MonoBehaviour
             CurHp = CurHp - 20;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("ShellShotgun"))
+        if (myCollider.gameObject.tag == "ShellShotgun")
         {
             bloods.GetComponent<ParticleEmitter>().emit = true;
 
@@ -257,18 +257,18 @@ public class AIl : MonoBehaviour
             CurHp = CurHp - 15;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("Bymba"))
+        if (myCollider.gameObject.tag == "Bymba")
         {
             CurHp = CurHp - 100;
 
         }
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("killall"))
+        if (myCollider.gameObject.tag == "killall")
         {
             CurHp = 0;
 
         }
         // A trap hit stops the zombie; stopw starts the five-second release in Update.
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("trapstop"))
+        if (myCollider.gameObject.tag == "trapstop")
         {
             gameObject.GetComponent<UnityEngine.NavMeshAgent>().speed = 0;
             setka.SetActive(true);

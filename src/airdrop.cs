@@ -10,7 +10,7 @@ public class airdrop : MonoBehaviour {
 
     void OnTriggerEnter(Collider myCollider)
     {
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("Player"))
+        if (myCollider.gameObject.tag == "Player")
         {
         airddrop.SetActive(true); 
         Destroy(gameObject);

@@ -22,7 +22,7 @@ public class trupstop : MonoBehaviour {
 
     void OnTriggerEnter(Collider myCollider)
     {
-        if (myCollider.GetComponent<Collider>().gameObject.tag == ("zombie"))
+        if (myCollider.gameObject.tag == "zombie")
         {
             go = true;
         }
