@@ -37,10 +37,9 @@ public class boss : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        var vykl = true;
         // Bitwise & on Object uses Unity's implicit bool conversion, so this is true only when
         // Cylinder exists and exit is true.
-        if ((GameObject.Find("Cylinder") & exit == vykl))
+        if (GameObject.Find("Cylinder") & exit)
         {
             if (!enggg)
                 tex.text = "Необходимо покинуть эту территорию " + result + " сек ";
