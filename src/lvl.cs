@@ -255,10 +255,10 @@ public class lvl : MonoBehaviour {
 		// The comparison is exact equality, so completion fires only while exp equals lvlup.
 		if (exp == lvlup){
 
-			proiden = (1);
+			proiden = 1;
 			
 
-			if (lvll == (1) & flag == (0)) {
+			if (lvll == 1 & flag == 0) {
 				
 				camera1.SetActive(true);
 				
@@ -534,7 +534,7 @@ public class lvl : MonoBehaviour {
 			// 45 seconds.
 			TimerDown = Timer;
 
-			proiden = (0);
+			proiden = 0;
 
 			// Destroys the object named "lvl" plus the current number, for example "lvl3". This
 			// must happen before lvll is incremented.
