@@ -20,11 +20,10 @@ public class PlayerBarBoss2 : MonoBehaviour {
 			
 			 GUI.skin = mySkin;
  
-            AIIBoss9 player = (AIIBoss9)Char.GetComponent("AIIBoss9");
  
-            float maxHealth = player.MaxHp;
+            float maxHealth = Char.MaxHp;
  
-            float health = player.CurHp;
+            float health = Char.CurHp;
 			
 			// Health fraction, clamped at 0 so the bar width never goes negative. For example, 300
 			// of 600 HP gives 0.5 and a 325 px bar.

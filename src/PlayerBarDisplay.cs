@@ -20,11 +20,10 @@ public class PlayerBarDisplay : MonoBehaviour {
 			
 			 GUI.skin = mySkin;
  
-            zombieboss player = (zombieboss)Char.GetComponent("zombieboss");
  
-            float maxHealth = player.MaxHp;
+            float maxHealth = Char.MaxHp;
  
-            float health = player.CurHp;
+            float health = Char.CurHp;
 
 			float healthThing = health / maxHealth;
 

@@ -58,7 +58,7 @@ public class menus : MonoBehaviour {
 
         // Needs an active object named "AdmobVNTISInterstitialObject" in the scene, or Find
         // returns null and this line throws.
-        x = (AdmobVNTIS_Interstitial)GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent ("AdmobVNTIS_Interstitial");
+        x = GameObject.Find ("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial> ();
        }
 
 	public void Play(){

@@ -86,12 +86,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (var c in components) if (c.GetType().Name == type && Alive(c)) return c;
-            return null;
-        }
-
         public IEnumerable<Component> Components { get { return components.ToArray(); } }
 
         public static GameObject Find(string name)
@@ -128,7 +122,6 @@ namespace UnityEngine
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
         internal Component CloneShallow() { return (Component)MemberwiseClone(); }
         /// <summary>Engine work of a built-in component, run each frame while it is enabled and active.</summary>
         internal virtual void EngineUpdate() { }
