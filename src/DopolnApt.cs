@@ -37,7 +37,7 @@ public class DopolnApt : MonoBehaviour {
             lvl9.SetActive(true);
             lvl10.SetActive(true);
             // Disabling the component keeps the activation from running again.
-            gameObject.GetComponent<DopolnApt>().enabled = false;
+            enabled = false;
         }
     }
 }

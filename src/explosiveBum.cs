@@ -12,6 +12,6 @@ public class explosiveBum : MonoBehaviour {
         On.SetActive(true);
         enemies = GameObject.FindGameObjectsWithTag("Bomba");
         for (int i = 0; i < enemies.Length; i++)
-            Destroy(enemies[i].gameObject,1);
+            Destroy(enemies[i],1);
     } 
 }

@@ -42,7 +42,7 @@ public class nach : MonoBehaviour {
 			canvasHp.SetActive(true);
 			canvasKvest.SetActive(true);
 			canvasdjoyst.SetActive(true);
-			gameObject.GetComponent<nach>().enabled=false;
+			enabled=false;
 		}
 	}
 }
